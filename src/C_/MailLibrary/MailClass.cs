@@ -1,0 +1,64 @@
+using System;
+using System.Net.Mail;
+using System.Net;
+using System.IO;
+using System.Security.Cryptography;
+using System.Runtime.InteropServices;
+
+namespace MailLibrary
+{
+    [ComVisible(true)]
+    public interface IMailInterface
+    {
+        string SendMail(string Host, int Port, bool EnableSSL, string FromMail, string Password, string ToMails, string Konu, string Aciklama, string Dosya);
+    }
+
+    public class MailClass : IMailInterface
+    {
+        public string SendMail(string Host, int Port, bool EnableSSL, string FromMail, string Password, string ToMails, string Konu, string Aciklama, string Dosya)
+        {
+            SmtpClient mySmtpClient = new SmtpClient();
+
+            mySmtpClient.Port = Port;
+            mySmtpClient.Host = Host;
+            mySmtpClient.EnableSsl = EnableSSL;
+            mySmtpClient.Credentials = new NetworkCredential(FromMail, Password);
+            MailMessage myMailMessage = new MailMessage();
+            myMailMessage.From = new MailAddress(FromMail, FromMail);
+
+            string[] Tos=ToMails.Split(',');
+            foreach (string To in Tos)
+            {
+                myMailMessage.To.Add(To);
+            }
+
+            myMailMessage.Subject = Konu;
+            myMailMessage.IsBodyHtml = true;
+            myMailMessage.Body = Aciklama;
+
+            if (Dosya != "")
+            {
+                if (File.Exists(Dosya) == true)
+                {
+                    Attachment myAttachment = new Attachment(Dosya);
+                    myMailMessage.Attachments.Add(myAttachment);
+                }
+            }
+
+            try
+            {
+                mySmtpClient.Send(myMailMessage);
+            }
+            catch (Exception eMsg)
+            {
+                return eMsg.Message.ToString();
+            }
+            
+            //Temizlik.
+            myMailMessage.Attachments.Clear();
+            myMailMessage.Dispose();
+            mySmtpClient.Dispose();
+            return "Ok";
+        }
+    }
+}
