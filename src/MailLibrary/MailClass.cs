@@ -51,7 +51,7 @@ namespace MailLibrary
             }
             catch (Exception eMsg)
             {
-                return eMsg.Message.ToString();
+                return eMsg.Message;
             }
             
             //Temizlik.
