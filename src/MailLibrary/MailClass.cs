@@ -26,8 +26,7 @@ namespace MailLibrary
             MailMessage myMailMessage = new MailMessage();
             myMailMessage.From = new MailAddress(FromMail, FromMail);
 
-            string[] Tos=ToMails.Split(',');
-            foreach (string To in Tos)
+            foreach (string To in ToMails.Split(','))
             {
                 myMailMessage.To.Add(To);
             }
