@@ -39,8 +39,7 @@ namespace MailLibrary
             {
                 if (File.Exists(Dosya) == true)
                 {
-                    Attachment myAttachment = new Attachment(Dosya);
-                    myMailMessage.Attachments.Add(myAttachment);
+                    myMailMessage.Attachments.Add(new Attachment(Dosya));
                 }
             }
 
